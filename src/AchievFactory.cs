@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public class AchievFactory
 {
-	public MyAchievs mAchievements;
+	public myAchievement mAchievements;
 
 	private bool skip;
 
@@ -20,9 +20,9 @@ public class AchievFactory
 
 	private string xmlName = string.Empty;
 
-	private Dictionary<int, MyAchievs> myachievsR = new Dictionary<int, MyAchievs>();
+	private Dictionary<int, myAchievement> myachievsR = new Dictionary<int, myAchievement>();
 
-	private List<MyAchievs> tachievsDataCollection = new List<MyAchievs>();
+	private List<myAchievement> tachievsDataCollection = new List<myAchievement>();
 
 	private int difficulty = 2;
 
@@ -53,7 +53,7 @@ public class AchievFactory
 		foreach (XmlNode xmlNode in elementsByTagName)
 		{
 			XmlNodeList childNodes = xmlNode.ChildNodes;
-			this.mAchievements = new MyAchievs();
+			this.mAchievements = new myAchievement();
 			string text = string.Empty;
 			string text2 = string.Empty;
 			foreach (XmlNode xmlNode2 in childNodes)
@@ -203,7 +203,7 @@ public class AchievFactory
         if (!this.myachievsR.ContainsKey(id))
             return false;
 
-        MyAchievs myach = this.myachievsR[id];
+        myAchievement myach = this.myachievsR[id];
         if (!myach.Earned && value >= myach.TargetProgress)
         {
             myach.Earned = true;

@@ -1,0 +1,6 @@
+/// <summary>
+/// The kind of a Gesture.
+/// </summary>
+public enum GestureType
+{
+}
