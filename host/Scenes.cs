@@ -105,17 +105,11 @@ public static class Scenes
 			BladeScript blade = Body("Blade", -3f, -2f, "Untagged").AddComponent<BladeScript>();
 			blade.boom = boom;
 			blade.floatObj = craft.floatObj;
-			blade.lifeObj = Prefab(Body("Life", 0f, 0f, "life"));
-			blade.lifeObj.AddComponent<Invisible>();
-			blade.bulletObj = Prefab(Body("Bullet", 0f, 0f, "bullet"));
-			blade.bulletObj.AddComponent<Invisible>();
-			foreach (string cactus in new[] { "Cactus1", "Cactus2" })
-			{
-				game.mCacti.Add(Body(cactus, cactus == "Cactus1" ? -4f : 4f, 2f, "Player"));
-				game.mCacti[game.mCacti.Count - 1].AddComponent<Invisible>();
-			}
-			GameObject bomb = Body("Bomb", 3f, 0f, "mine");
-			bomb.AddComponent<Invisible>();
+			blade.lifeObj = Prefab(Drifting("Life", 0f, 0f, "life"));
+			blade.bulletObj = Prefab(Drifting("Bullet", 0f, 0f, "bullet"));
+			game.mCacti.Add(Drifting("Cactus1", -4f, 2f, "Player"));
+			game.mCacti.Add(Drifting("Cactus2", 4f, 2f, "Player"));
+			GameObject bomb = Drifting("Bomb", 3f, 0f, "mine");
 			bomb.AddComponent<BombTrigger>();
 			game.mBombs.Add(bomb);
 			game.mObstacles.Add(bomb);
@@ -209,6 +203,14 @@ public static class Scenes
 		obj.tag = tag;
 		obj.AddComponent<CircleCollider2D>();
 		obj.AddComponent<Rigidbody2D>();
+		return obj;
+	}
+
+	/// <summary>A body that Invisible handles when it leaves the view.</summary>
+	private static GameObject Drifting(string name, float x, float y, string tag)
+	{
+		GameObject obj = Body(name, x, y, tag);
+		obj.AddComponent<Invisible>();
 		return obj;
 	}
 }
