@@ -29,16 +29,20 @@ public class BladeScript : MonoBehaviour {
 			return Y2 > Y1 ? 90 : 270;
 		}
 		
-		// Ratio is dx/dy, not dy/dx, so the result is measured from the y axis; for (0,0) to (1,1)
-		// it gives 45.
-		float tg = (X2 - X1) / (Y2 - Y1);
+		// Ratio is dy/dx, so the result is measured from the x axis as in the cases above; for (0,0)
+		// to (1,1) it gives 45.
+		float tg = (Y2 - Y1) / (X2 - X1);
 		// 57.2958 converts radians to degrees.
 		double angle = Mathf.Atan(tg) * 57.2958;
-		// Atan only covers -90..90, so a target below the start is shifted by 180 to reach the
-		// other half-plane.
-		if(Y2 - Y1 < 0)
+		// Atan only covers -90..90, so a target left of the start is shifted by 180 to reach the
+		// other half-plane, and one below and to the right by 360 to stay in 0..360.
+		if(X2 - X1 < 0)
 		{
-			angle -= 180;
+			angle += 180;
+		}
+		else if(Y2 - Y1 < 0)
+		{
+			angle += 360;
 		}
 		
 		return (float) angle;

@@ -9,9 +9,9 @@ public class GoogleAddsScript : MonoBehaviour
 
 	void Start()
 	{
-		// Runs before StartLoading can have created the interstitial, so this depends on the field
-		// already being assigned when the scene starts.
-		if (interstitial.IsLoaded()) 
+		// Without an interstitial from StartLoading, or before it has loaded, this goes straight back
+		// to the main menu.
+		if (interstitial != null && interstitial.IsLoaded()) 
 		{
 			interstitial.Show();
 		}
@@ -31,9 +31,10 @@ public class GoogleAddsScript : MonoBehaviour
 	{
 		if (Input.GetKeyDown (KeyCode.Escape)) 
 		{
-			// Releases the native ad before leaving the scene, since Unity destroys this script
-			// but not the ad object.
-			interstitial.Destroy ();
+			// Releases the native ad, if one was requested, before leaving the scene, since Unity
+			// destroys this script but not the ad object.
+			if (interstitial != null)
+				interstitial.Destroy ();
 			Application.LoadLevel ("MainMenu");
 		}
 	}
@@ -80,7 +81,7 @@ public class GoogleAddsScript : MonoBehaviour
 
 	public void ShowInterstitial()
 	{
-		if (interstitial.IsLoaded()) 
+		if (interstitial != null && interstitial.IsLoaded()) 
 		{
 			interstitial.Show();
 		}

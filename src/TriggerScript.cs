@@ -18,14 +18,16 @@ public class TriggerScript : MonoBehaviour {
         if (X2 == X1)
             return (Y2 > Y1) ? 90 : 270;
 
-        // X over Y, not Y over X, so this is measured from the Y axis, e.g. (0,0)->(1,1) gives 45.
-        float tan = (X2 - X1) / (Y2 - Y1);
+        // Y over X, so this is measured from the X axis as above, e.g. (0,0)->(1,1) gives 45.
+        float tan = (Y2 - Y1) / (X2 - X1);
 
         double angle = Mathf.Atan(tan) * 57.2958;
-        // Atan only covers -90..90; shifting by 180 puts downward directions on the other half
-        // turn.
-        if (Y2 - Y1 < 0)
-            angle -= 180;
+        // Atan only covers -90..90; shifting by 180 puts leftward directions on the other half
+        // turn, and by 360 keeps those down and to the right in 0..360.
+        if (X2 - X1 < 0)
+            angle += 180;
+        else if (Y2 - Y1 < 0)
+            angle += 360;
 
         return (float)angle;
     }

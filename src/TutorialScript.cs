@@ -96,7 +96,15 @@ public class TutorialScript : MonoBehaviour
 			{
 				if( Input.GetTouch(i).phase == TouchPhase.Began)
 				{
-
+					// As with a click, a touch on the red craft in phase 3 advances; any other
+					// touch requests a skip.
+					RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.GetTouch(i).position), Vector2.zero);
+					if(hit.collider != null && hit.collider == crazyrCollider && phase == 3)
+					{
+						StartCoroutine(TypeText4());
+						return;
+					}
+					skip = true;
 					tutTextObj.renderer.enabled = false;
 					crazyr.renderer.enabled = true;
 					crazyrCollider.enabled = true;
@@ -119,12 +127,19 @@ public class TutorialScript : MonoBehaviour
 					crazyrBody.transform.position = mousePositionZ;
 				}
 				
-				// Only a touch that ends while the craft is shown brings the text back.
+				// Only a touch that ends while the craft is shown brings the text back, and acts
+				// as a mouse release does.
 				if (Input.GetTouch (i).phase == TouchPhase.Ended && crazyr.renderer.enabled) 
 				{
 					tutTextObj.renderer.enabled = true;
 					crazyr.renderer.enabled = false;
 					crazyrCollider.enabled = false;
+					skip = false;
+					if (phase == 3 || phase == 4)
+					{
+						cancelCoroutine = phase == 4;
+						StartCoroutine(TypeText2());
+					}
 				}	
 			}
 		}
@@ -165,14 +180,14 @@ public class TutorialScript : MonoBehaviour
 		if (Input.GetMouseButtonUp (0)) 
 		{
 				// Release clears skip so the next press starts fresh. In phases 3 and 4 it also
-				// cancels TypeText4 and restarts step 2.
+				// restarts step 2, and in phase 4 it cancels the running TypeText4.
 				tutTextObj.renderer.enabled = true;
 				crazyr.renderer.enabled = false;
 				crazyrCollider.enabled = false;
 				skip = false;
 			if (phase == 3 || phase == 4)
 			{
-				cancelCoroutine = true;
+				cancelCoroutine = phase == 4;
 				StartCoroutine(TypeText2());
 			}
 		}
@@ -308,8 +323,7 @@ public class TutorialScript : MonoBehaviour
 		
 		foreach(char letter in fullText.ToCharArray())
 		{
-			// The flag stays set until a TypeText4 loop reads it, so a release before this starts
-			// stops it at the first letter.
+			// Set only by a release in phase 4, while this runs; the final waits below check it too.
 			if (cancelCoroutine) 
 			{
 				cancelCoroutine = false;
@@ -322,9 +336,11 @@ public class TutorialScript : MonoBehaviour
 				skip = false;
 				tutorialText.Text = fullText;
 				yield return new WaitForSeconds(2f);
+				if (cancelCoroutine) { cancelCoroutine = false; break; }
 				crazyb.renderer.enabled = true;
 				crazybCollider.enabled = true;
 				yield return new WaitForSeconds(0.5f);
+				if (cancelCoroutine) { cancelCoroutine = false; break; }
 				StartCoroutine(TypeText5());
 				break;
 			}
@@ -332,9 +348,11 @@ public class TutorialScript : MonoBehaviour
 			{
 				skip = false;
 				yield return new WaitForSeconds(2f);
+				if (cancelCoroutine) { cancelCoroutine = false; break; }
 				crazyb.renderer.enabled = true;
 				crazybCollider.enabled = true;
 				yield return new WaitForSeconds(0.5f);
+				if (cancelCoroutine) { cancelCoroutine = false; break; }
 				StartCoroutine(TypeText5());
 			}
 			yield return 0;

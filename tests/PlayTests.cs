@@ -29,13 +29,15 @@ public class PlayTests
 			blinks.Add(Play.Shown("crazyr"));
 		}
 		Assert.Equal(new[] { true, false, true, false, true }, Changes(blinks));
-		Play.Do("down crazyr", "wait 1");
+		Play.Do("down 10 10", "wait 0.2", "up", "wait 11", "down crazyr", "wait 1");
 		Assert.StartsWith("NOW PUT", Play.Text("tutorialtext"));
 		Play.Do("wait 6.3");
 		Assert.True(Play.Shown("crazyb"));
 		Play.Do("up");
 		Assert.StartsWith("P", Play.Text("tutorialtext"));
 		Assert.DoesNotContain("NOW", Play.Text("tutorialtext"));
+		Play.Do("wait 11", "down crazyr", "wait 1");
+		Assert.StartsWith("NOW PUT", Play.Text("tutorialtext"));
 
 		Play.Start("Tutorial");
 		Play.Do("touch began 320 180");
@@ -46,6 +48,11 @@ public class PlayTests
 		Assert.Equal(0f, Play.At("crazyr").x, 3);
 		Play.Do("touch ended 640 360");
 		Assert.False(Play.Shown("crazyr"));
+		Play.Do("wait 15", "touch began crazyr", "wait 1");
+		Assert.StartsWith("NOW PUT", Play.Text("tutorialtext"));
+		Assert.True(Play.Shown("tutorialtext"));
+		Play.Do("touch ended crazyr");
+		Assert.DoesNotContain("NOW", Play.Text("tutorialtext"));
 		Assert.Equal("load Game", Play.Do("key escape").Trim());
 	}
 

@@ -17,12 +17,14 @@ public class PlugInTests
 		Assert.Equal("load MainMenu", Play.Do("wait 0.02").Trim());
 
 		Play.Start("Ads");
-		Assert.Contains("error GoogleAddsScript.Start: NullReferenceException", Play.Do("enable ads"));
+		Assert.Equal("load MainMenu", Play.Do("enable ads").Trim());
+		Play.Start("Ads");
+		Host.Find("ads").SetActive(true);
+		Assert.Equal("load MainMenu", Play.Do("key escape").Trim());
+		Play.Start("Ads");
+		Assert.Equal("", Play.Do("call ads ShowInterstitial"));
 		Play.Do("call ads StartLoading");
 		Assert.Equal("ad shown\nload MainMenu", Play.Do("call ads ShowInterstitial").Trim());
-		Play.Start("Ads");
-		Play.Do("enable ads", "call ads StartLoading");
-		Assert.Equal("load MainMenu", Play.Do("key escape").Trim());
 
 		InterstitialAd.FailLoads = true;
 		try

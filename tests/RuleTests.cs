@@ -48,7 +48,9 @@ public class RuleTests
 		float[][] cases =
 		{
 			new[] { 0f, 0f, 1f, 0f, 0f }, new[] { 1f, 0f, 0f, 0f, 180f }, new[] { 0f, 0f, 0f, 1f, 90f },
-			new[] { 0f, 1f, 0f, 0f, 270f }, new[] { 0f, 0f, 1f, 1f, 45f }, new[] { 0f, 0f, 1f, -1f, -225f },
+			new[] { 0f, 1f, 0f, 0f, 270f }, new[] { 0f, 0f, 1f, 1f, 45f }, new[] { 0f, 0f, 1f, -1f, 315f },
+			new[] { 0f, 0f, 1f, 0.01f, 0.57f }, new[] { 0f, 0f, 1f, 2f, 63.43f }, new[] { 0f, 0f, -1f, 1f, 135f },
+			new[] { 0f, 0f, -1f, -1f, 225f },
 		};
 		foreach (float[] c in cases)
 		{
