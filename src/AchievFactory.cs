@@ -20,9 +20,9 @@ public class AchievFactory
 
 	private string xmlName = string.Empty;
 
-	private Dictionary<int, myAchievement> myachievsR = new Dictionary<int, myAchievement>();
+	private Dictionary<int, myAchievement> achievsById = new Dictionary<int, myAchievement>();
 
-	private List<myAchievement> tachievsDataCollection = new List<myAchievement>();
+	private List<myAchievement> orderedAchievs = new List<myAchievement>();
 
 	private int difficulty = 2;
 
@@ -30,124 +30,121 @@ public class AchievFactory
 	{
 		// The language must be applied before loading, because it picks the resource name. A code
 		// other than EN or TR leaves the name empty.
-		string @string = PlayerPrefs.GetString("saved_language", "EN");
-		this.ChangeLang(@string);
-		this.myachievsR.Clear();
-		this.tachievsDataCollection.Clear();
-		int num = (int)((float)Screen.width * 0.025f);
-		int @int = PlayerPrefs.GetInt("saved_playedGames", 0);
-		int int2 = PlayerPrefs.GetInt("saved_pointWExpBomb", 0);
-		int int3 = PlayerPrefs.GetInt("saved_pointWpCactus", 0);
-		int int4 = PlayerPrefs.GetInt("saved_highScore2", 0);
+		string lang = PlayerPrefs.GetString("saved_language", "EN");
+		this.ChangeLang(lang);
+		this.achievsById.Clear();
+		this.orderedAchievs.Clear();
+		int playedGames = PlayerPrefs.GetInt("saved_playedGames", 0);
+		int pointWExpBomb = PlayerPrefs.GetInt("saved_pointWExpBomb", 0);
+		int pointWpCactus = PlayerPrefs.GetInt("saved_pointWpCactus", 0);
+		int highScore = PlayerPrefs.GetInt("saved_highScore2", 0);
 		// Resources.Load returns null for a missing resource, so the .text access below would
 		// throw.
 		TextAsset textAsset = (TextAsset)Resources.Load(this.xmlName, typeof(TextAsset));
 		StringReader textReader = new StringReader(textAsset.text);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.Load(textReader);
-		XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("achiev");
+		XmlNodeList achievNodes = xmlDocument.GetElementsByTagName("achiev");
 		// Holds the last category that was given partial progress. Only the first unearned entry
 		// of a run of one category gets the saved stat. A category that comes back after a
 		// different one gets progress again.
-		string a = string.Empty;
-		foreach (XmlNode xmlNode in elementsByTagName)
+		string lastCategory = string.Empty;
+		foreach (XmlNode achievNode in achievNodes)
 		{
-			XmlNodeList childNodes = xmlNode.ChildNodes;
 			this.mAchievements = new myAchievement();
-			string text = string.Empty;
-			string text2 = string.Empty;
-			foreach (XmlNode xmlNode2 in childNodes)
+			string category = string.Empty;
+			foreach (XmlNode field in achievNode.ChildNodes)
 			{
-				if (xmlNode2.Name == "id")
+				if (field.Name == "id")
 				{
-					this.mAchievements.id = int.Parse(xmlNode2.InnerText);
+					this.mAchievements.id = int.Parse(field.InnerText);
 				}
-				if (xmlNode2.Name == "name")
+				if (field.Name == "name")
 				{
-					this.mAchievements.Name = xmlNode2.InnerText;
+					this.mAchievements.Name = field.InnerText;
 				}
-				if (xmlNode2.Name == "category")
+				if (field.Name == "category")
 				{
-					text = xmlNode2.InnerText;
+					category = field.InnerText;
 				}
-				if (xmlNode2.Name == "amount")
+				if (field.Name == "amount")
 				{
 					// The category is read only from an earlier sibling, so within each achiev it
 					// must come before amount. Amount must be an integer: int.Parse throws on
 					// "2.5" even though float.Parse would accept it.
-					int num2 = int.Parse(xmlNode2.InnerText);
-					this.mAchievements.TargetProgress = float.Parse(xmlNode2.InnerText);
+					int amount = int.Parse(field.InnerText);
+					this.mAchievements.TargetProgress = float.Parse(field.InnerText);
 					this.unlocked = false;
-					if (text.Equals("gameplay"))
+					if (category.Equals("gameplay"))
 					{
 						this.skip = false;
-						if (@int >= num2)
+						if (playedGames >= amount)
 						{
 							this.mAchievements.SetProgress(this.mAchievements.TargetProgress);
 							this.mAchievements.Earned = true;
 							this.unlocked = true;
 						}
-						else if (a != text)
+						else if (lastCategory != category)
 						{
-							a = text;
-							this.mAchievements.SetProgress((float)@int);
+							lastCategory = category;
+							this.mAchievements.SetProgress(playedGames);
 						}
 						else
 						{
 							this.skip = true;
 						}
 					}
-					if (text.Equals("expbomb"))
+					if (category.Equals("expbomb"))
 					{
 						this.skip = false;
-						if (int2 >= num2)
+						if (pointWExpBomb >= amount)
 						{
 							this.mAchievements.SetProgress(this.mAchievements.TargetProgress);
 							this.mAchievements.Earned = true;
 							this.unlocked = true;
 						}
-						else if (a != text)
+						else if (lastCategory != category)
 						{
-							a = text;
-							this.mAchievements.SetProgress((float)int2);
+							lastCategory = category;
+							this.mAchievements.SetProgress(pointWExpBomb);
 						}
 						else
 						{
 							this.skip = true;
 						}
 					}
-					if (text.Equals("cactus"))
+					if (category.Equals("cactus"))
 					{
 						this.skip = false;
-						if (int3 >= num2)
+						if (pointWpCactus >= amount)
 						{
 							this.mAchievements.SetProgress(this.mAchievements.TargetProgress);
 							this.mAchievements.Earned = true;
 							this.unlocked = true;
 						}
-						else if (a != text)
+						else if (lastCategory != category)
 						{
-							a = text;
-							this.mAchievements.SetProgress((float)int3);
+							lastCategory = category;
+							this.mAchievements.SetProgress(pointWpCactus);
 						}
 						else
 						{
 							this.skip = true;
 						}
 					}
-					if (text.Equals("hscore2"))
+					if (category.Equals("hscore2"))
 					{
 						this.skip = false;
-						if (int4 >= num2)
+						if (highScore >= amount)
 						{
 							this.mAchievements.SetProgress(this.mAchievements.TargetProgress);
 							this.mAchievements.Earned = true;
 							this.unlocked = true;
 						}
-						else if (a != text)
+						else if (lastCategory != category)
 						{
-							a = text;
-							this.mAchievements.SetProgress((float)int4);
+							lastCategory = category;
+							this.mAchievements.SetProgress(highScore);
 						}
 						else
 						{
@@ -155,19 +152,18 @@ public class AchievFactory
 						}
 					}
 				}
-				if (xmlNode2.Name == "point")
+				if (field.Name == "point")
 				{
-					this.mAchievements.RewardPoints = int.Parse(xmlNode2.InnerText);
-					text2 = xmlNode2.InnerText;
+					this.mAchievements.RewardPoints = int.Parse(field.InnerText);
 				}
-				if (xmlNode2.Name == "description")
+				if (field.Name == "description")
 				{
-					this.mAchievements.Description = xmlNode2.InnerText;
+					this.mAchievements.Description = field.InnerText;
 				}
 			}
 			// A duplicate id throws ArgumentException. An entry without an id element is stored
 			// under 0.
-			this.myachievsR.Add(this.mAchievements.id, this.mAchievements);
+			this.achievsById.Add(this.mAchievements.id, this.mAchievements);
 		}
 	}
 
@@ -191,7 +187,7 @@ public class AchievFactory
 	public string GetAchievName(int id)
 	{
 		// Throws KeyNotFoundException for an unknown id, whereas checkAchievement returns false.
-		return this.myachievsR[id].Name;
+		return this.achievsById[id].Name;
     }
 
     /// <summary>
@@ -200,10 +196,10 @@ public class AchievFactory
     /// </summary>
     public bool checkAchievement(int id, int value)
     {
-        if (!this.myachievsR.ContainsKey(id))
+        if (!this.achievsById.ContainsKey(id))
             return false;
 
-        myAchievement myach = this.myachievsR[id];
+        myAchievement myach = this.achievsById[id];
         if (!myach.Earned && value >= myach.TargetProgress)
         {
             myach.Earned = true;

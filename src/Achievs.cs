@@ -45,13 +45,13 @@ public class Achievs : MonoBehaviour
 
 	private float oldMousey;
 
-	private Vector3 thanksPos;
+	private Vector3 listPos;
 
-	private float totalWidth;
+	private float totalHeight;
 
 	private string xmlName = string.Empty;
 
-	private List<myAchievement> tachievsDataCollection = new List<myAchievement>();
+	private List<myAchievement> orderedAchievs = new List<myAchievement>();
 
 	private int difficulty = 2;
 
@@ -59,121 +59,118 @@ public class Achievs : MonoBehaviour
 
 	private void Start()
 	{
-		this.thanksPos = new Vector3(0f, 0f, 0f);
-		string @string = PlayerPrefs.GetString("saved_language", "EN");
-		this.ChangeLang(@string);
+		this.listPos = new Vector3(0f, 0f, 0f);
+		string lang = PlayerPrefs.GetString("saved_language", "EN");
+		this.ChangeLang(lang);
 		this.myachievs.Clear();
-		this.tachievsDataCollection.Clear();
+		this.orderedAchievs.Clear();
 		// This is 3% of screen width, truncated. For example, 1280 px gives 38.
-		this.fontSize = (int)((float)Screen.width * 0.03f);
-		int num = (int)((float)Screen.width * 0.025f);
-		int @int = PlayerPrefs.GetInt("saved_playedGames", 0);
-		int int2 = PlayerPrefs.GetInt("saved_pointWExpBomb", 0);
-		int int3 = PlayerPrefs.GetInt("saved_pointWpCactus", 0);
-		int int4 = PlayerPrefs.GetInt("saved_highScore2", 0);
+		this.fontSize = (int)(Screen.width * 0.03f);
+		int playedGames = PlayerPrefs.GetInt("saved_playedGames", 0);
+		int pointWExpBomb = PlayerPrefs.GetInt("saved_pointWExpBomb", 0);
+		int pointWpCactus = PlayerPrefs.GetInt("saved_pointWpCactus", 0);
+		int highScore = PlayerPrefs.GetInt("saved_highScore2", 0);
 		TextAsset textAsset = (TextAsset)Resources.Load(this.xmlName, typeof(TextAsset));
 		StringReader textReader = new StringReader(textAsset.text);
 		XmlDocument xmlDocument = new XmlDocument();
 		xmlDocument.Load(textReader);
-		XmlNodeList elementsByTagName = xmlDocument.GetElementsByTagName("achiev");
+		XmlNodeList achievNodes = xmlDocument.GetElementsByTagName("achiev");
 		// Entries flagged skip are never listed. For each run of a category, the list shows the
 		// earned entries plus the first unearned one.
-		string a = string.Empty;
-		foreach (XmlNode xmlNode in elementsByTagName)
+		string lastCategory = string.Empty;
+		foreach (XmlNode achievNode in achievNodes)
 		{
-			XmlNodeList childNodes = xmlNode.ChildNodes;
 			this.mAchievements = new myAchievement();
 			this.mAchievements.IconComplete = this.IconComplete;
 			this.mAchievements.IconIncomplete = this.IconIncomplete;
 			this.mAchievements.progressGray = this.progressGray;
 			this.mAchievements.progressYellow = this.progressYellow;
-			string text = string.Empty;
-			string text2 = string.Empty;
-			foreach (XmlNode xmlNode2 in childNodes)
+			string category = string.Empty;
+			foreach (XmlNode field in achievNode.ChildNodes)
 			{
-				if (xmlNode2.Name == "name")
+				if (field.Name == "name")
 				{
-					this.mAchievements.Name = xmlNode2.InnerText;
+					this.mAchievements.Name = field.InnerText;
 				}
-				if (xmlNode2.Name == "category")
+				if (field.Name == "category")
 				{
-					text = xmlNode2.InnerText;
+					category = field.InnerText;
 				}
-				if (xmlNode2.Name == "amount")
+				if (field.Name == "amount")
 				{
-					int num2 = int.Parse(xmlNode2.InnerText);
-					this.mAchievements.TargetProgress = float.Parse(xmlNode2.InnerText);
+					int amount = int.Parse(field.InnerText);
+					this.mAchievements.TargetProgress = float.Parse(field.InnerText);
 					this.unlocked = false;
-					if (text.Equals("gameplay"))
+					if (category.Equals("gameplay"))
 					{
 						this.skip = false;
-						if (@int >= num2)
+						if (playedGames >= amount)
 						{
 							this.mAchievements.SetProgress(this.mAchievements.TargetProgress);
 							this.mAchievements.Earned = true;
 							this.unlocked = true;
 						}
-						else if (a != text)
+						else if (lastCategory != category)
 						{
-							a = text;
-							this.mAchievements.SetProgress((float)@int);
+							lastCategory = category;
+							this.mAchievements.SetProgress(playedGames);
 						}
 						else
 						{
 							this.skip = true;
 						}
 					}
-					if (text.Equals("expbomb"))
+					if (category.Equals("expbomb"))
 					{
 						this.skip = false;
-						if (int2 >= num2)
+						if (pointWExpBomb >= amount)
 						{
 							this.mAchievements.SetProgress(this.mAchievements.TargetProgress);
 							this.mAchievements.Earned = true;
 							this.unlocked = true;
 						}
-						else if (a != text)
+						else if (lastCategory != category)
 						{
-							a = text;
-							this.mAchievements.SetProgress((float)int2);
+							lastCategory = category;
+							this.mAchievements.SetProgress(pointWExpBomb);
 						}
 						else
 						{
 							this.skip = true;
 						}
 					}
-					if (text.Equals("cactus"))
+					if (category.Equals("cactus"))
 					{
 						this.skip = false;
-						if (int3 >= num2)
+						if (pointWpCactus >= amount)
 						{
 							this.mAchievements.SetProgress(this.mAchievements.TargetProgress);
 							this.mAchievements.Earned = true;
 							this.unlocked = true;
 						}
-						else if (a != text)
+						else if (lastCategory != category)
 						{
-							a = text;
-							this.mAchievements.SetProgress((float)int3);
+							lastCategory = category;
+							this.mAchievements.SetProgress(pointWpCactus);
 						}
 						else
 						{
 							this.skip = true;
 						}
 					}
-					if (text.Equals("hscore2"))
+					if (category.Equals("hscore2"))
 					{
 						this.skip = false;
-						if (int4 >= num2)
+						if (highScore >= amount)
 						{
 							this.mAchievements.SetProgress(this.mAchievements.TargetProgress);
 							this.mAchievements.Earned = true;
 							this.unlocked = true;
 						}
-						else if (a != text)
+						else if (lastCategory != category)
 						{
-							a = text;
-							this.mAchievements.SetProgress((float)int4);
+							lastCategory = category;
+							this.mAchievements.SetProgress(highScore);
 						}
 						else
 						{
@@ -181,14 +178,13 @@ public class Achievs : MonoBehaviour
 						}
 					}
 				}
-				if (xmlNode2.Name == "point")
+				if (field.Name == "point")
 				{
-					this.mAchievements.RewardPoints = int.Parse(xmlNode2.InnerText);
-					text2 = xmlNode2.InnerText;
+					this.mAchievements.RewardPoints = int.Parse(field.InnerText);
 				}
-				if (xmlNode2.Name == "description")
+				if (field.Name == "description")
 				{
-					this.mAchievements.Description = xmlNode2.InnerText;
+					this.mAchievements.Description = field.InnerText;
 				}
 			}
 			if (this.unlocked)
@@ -205,100 +201,97 @@ public class Achievs : MonoBehaviour
 		{
 			if (this.myachievs[i].Earned)
 			{
-				this.tachievsDataCollection.Add(this.myachievs[i]);
+				this.orderedAchievs.Add(this.myachievs[i]);
 				this.achpoints += this.myachievs[i].RewardPoints;
 			}
 		}
 		for (int j = 0; j < this.myachievs.Count; j++)
 		{
-			if (!this.tachievsDataCollection.Contains(this.myachievs[j]))
+			if (!this.orderedAchievs.Contains(this.myachievs[j]))
 			{
-				this.tachievsDataCollection.Add(this.myachievs[j]);
+				this.orderedAchievs.Add(this.myachievs[j]);
 			}
 		}
 		Vector3 position = new Vector3(0f, 0f, 0f);
 		// Pins the score to the right screen edge, 0.4 world units in, keeping its own y and z.
-		GameObject gameObject = GameObject.Find("achievScore");
-		TypogenicText component = gameObject.GetComponent<TypogenicText>();
-		component.Text = this.achpoints.ToString();
-		position.x = (float)Screen.width;
+		GameObject scoreObj = GameObject.Find("achievScore");
+		TypogenicText scoreText = scoreObj.GetComponent<TypogenicText>();
+		scoreText.Text = this.achpoints.ToString();
+		position.x = Screen.width;
 		position = Camera.main.ScreenToWorldPoint(position);
 		position.x -= 0.4f;
-		position.y = component.transform.position.y;
-		position.z = component.transform.position.z;
-		component.transform.position = position;
-		component.RebuildMesh();
-		int num3 = 0;
+		position.y = scoreText.transform.position.y;
+		position.z = scoreText.transform.position.z;
+		scoreText.transform.position = position;
+		scoreText.RebuildMesh();
 		// The first row sits at world y 3. Each following row is placed lower by the height of the
 		// row before it.
-		float num4 = 3f;
-		float num5 = (float)Screen.width;
-		Vector3 vector = default(Vector3);
-		foreach (myAchievement myachievement in this.tachievsDataCollection)
+		float rowY = 3f;
+		Vector3 rowPos = default(Vector3);
+		foreach (myAchievement achiev in this.orderedAchievs)
 		{
-			vector.x = 0f;
-			vector.y = num4;
-			vector.z = -1f;
-			GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(this.achievObj, vector, Quaternion.identity);
-			GameObject gameObject3 = gameObject2.transform.FindChild("licon2").gameObject;
-			Bounds bounds = gameObject3.GetComponent<SpriteRenderer>().bounds;
+			rowPos.x = 0f;
+			rowPos.y = rowY;
+			rowPos.z = -1f;
+			GameObject row = (GameObject)UnityEngine.Object.Instantiate(this.achievObj, rowPos, Quaternion.identity);
+			GameObject iconObj = row.transform.FindChild("licon2").gameObject;
+			Bounds bounds = iconObj.GetComponent<SpriteRenderer>().bounds;
 			Rect rect = this.BoundsToScreenRect(bounds);
 			// Moves the icon so its x is half its own screen width from the left edge, converted
 			// to world units, plus 0.1.
 			position.x = rect.width * 0.5f;
 			position = Camera.main.ScreenToWorldPoint(position);
 			position.x += 0.1f;
-			position.y = gameObject3.transform.position.y;
-			position.z = gameObject3.transform.position.z;
-			gameObject3.transform.position = position;
-			TypogenicText component2 = gameObject2.transform.FindChild("Title").gameObject.GetComponent<TypogenicText>();
-			component2.Text = myachievement.Name;
-			component2.RebuildMesh();
-			TypogenicText component3 = gameObject2.transform.FindChild("Desc").gameObject.GetComponent<TypogenicText>();
-			component3.Text = myachievement.Description;
-			component3.RebuildMesh();
-			TypogenicText component4 = gameObject2.transform.FindChild("point").gameObject.GetComponent<TypogenicText>();
-			component4.Text = myachievement.RewardPoints.ToString();
-			position.x = (float)Screen.width;
+			position.y = iconObj.transform.position.y;
+			position.z = iconObj.transform.position.z;
+			iconObj.transform.position = position;
+			TypogenicText titleText = row.transform.FindChild("Title").gameObject.GetComponent<TypogenicText>();
+			titleText.Text = achiev.Name;
+			titleText.RebuildMesh();
+			TypogenicText descText = row.transform.FindChild("Desc").gameObject.GetComponent<TypogenicText>();
+			descText.Text = achiev.Description;
+			descText.RebuildMesh();
+			TypogenicText pointText = row.transform.FindChild("point").gameObject.GetComponent<TypogenicText>();
+			pointText.Text = achiev.RewardPoints.ToString();
+			position.x = Screen.width;
 			position = Camera.main.ScreenToWorldPoint(position);
 			position.x -= 0.4f;
-			position.y = component4.transform.position.y;
-			position.z = component4.transform.position.z;
-			component4.transform.position = position;
-			component4.RebuildMesh();
-			TypogenicText component5 = gameObject2.transform.FindChild("curProg").gameObject.GetComponent<TypogenicText>();
-			if (myachievement.Earned)
+			position.y = pointText.transform.position.y;
+			position.z = pointText.transform.position.z;
+			pointText.transform.position = position;
+			pointText.RebuildMesh();
+			TypogenicText progressText = row.transform.FindChild("curProg").gameObject.GetComponent<TypogenicText>();
+			if (achiev.Earned)
 			{
-				component5.Text = string.Empty;
+				progressText.Text = string.Empty;
 			}
 			else
 			{
-				component5.Text = myachievement.currentProgress.ToString();
+				progressText.Text = achiev.currentProgress.ToString();
 			}
-			component5.RebuildMesh();
-			SpriteRenderer component6 = gameObject2.transform.FindChild("backYel").gameObject.GetComponent<SpriteRenderer>();
-			SpriteRenderer component7 = gameObject2.transform.FindChild("progressgray").gameObject.GetComponent<SpriteRenderer>();
-			SpriteRenderer component8 = gameObject2.transform.FindChild("grayyel").gameObject.GetComponent<SpriteRenderer>();
+			progressText.RebuildMesh();
+			SpriteRenderer backYel = row.transform.FindChild("backYel").gameObject.GetComponent<SpriteRenderer>();
+			SpriteRenderer progressGrayBar = row.transform.FindChild("progressgray").gameObject.GetComponent<SpriteRenderer>();
+			SpriteRenderer grayYelBar = row.transform.FindChild("grayyel").gameObject.GetComponent<SpriteRenderer>();
 			// Earned rows show the yellow background and hide the row's own renderer, the progress
 			// text and both bars.
-			if (myachievement.Earned)
+			if (achiev.Earned)
 			{
-				component6.renderer.enabled = true;
-				gameObject2.renderer.enabled = false;
-				component5.Text = string.Empty;
-				component7.renderer.enabled = false;
-				component8.renderer.enabled = false;
+				backYel.renderer.enabled = true;
+				row.renderer.enabled = false;
+				progressText.Text = string.Empty;
+				progressGrayBar.renderer.enabled = false;
+				grayYelBar.renderer.enabled = false;
 			}
-			Vector3 localScale = component8.transform.localScale;
+			Vector3 localScale = grayYelBar.transform.localScale;
 			// The bar's x scale is reduced by what getProgress returns for the current full scale.
-			localScale.x = component8.transform.localScale.x - myachievement.getProgress(component8.transform.localScale.x);
-			num3++;
-			component8.transform.localScale = localScale;
+			localScale.x = grayYelBar.transform.localScale.x - achiev.getProgress(grayYelBar.transform.localScale.x);
+			grayYelBar.transform.localScale = localScale;
 			// Rows are parented under emptyObj so that moving that one object scrolls them all.
 			// Summed row heights set the scroll limit.
-			gameObject2.transform.parent = this.emptyObj.transform;
-			this.totalWidth += gameObject2.renderer.bounds.size.y;
-			num4 -= gameObject2.renderer.bounds.size.y;
+			row.transform.parent = this.emptyObj.transform;
+			this.totalHeight += row.renderer.bounds.size.y;
+			rowY -= row.renderer.bounds.size.y;
 		}
 	}
 
@@ -308,9 +301,9 @@ public class Achievs : MonoBehaviour
 	/// </summary>
 	public Rect BoundsToScreenRect(Bounds bounds)
 	{
-		Vector3 vector = Camera.main.WorldToScreenPoint(new Vector3(bounds.min.x, bounds.min.y, 0f));
-		Vector3 vector2 = Camera.main.WorldToScreenPoint(new Vector3(bounds.max.x, bounds.max.y, 0f));
-		return new Rect(vector.x, vector.y, vector2.x - vector.x, vector2.y - vector.y);
+		Vector3 screenMin = Camera.main.WorldToScreenPoint(new Vector3(bounds.min.x, bounds.min.y, 0f));
+		Vector3 screenMax = Camera.main.WorldToScreenPoint(new Vector3(bounds.max.x, bounds.max.y, 0f));
+		return new Rect(screenMin.x, screenMin.y, screenMax.x - screenMin.x, screenMax.y - screenMin.y);
 	}
 
 	private void Update()
@@ -337,19 +330,19 @@ public class Achievs : MonoBehaviour
 				this.mousePositionZ.z = -1f;
 				// The container follows the finger's world-space movement from where the drag
 				// started.
-				this.thanksPos.y = this.oldTextPos - (this.oldMousey - this.mousePositionZ.y);
-				this.thanksPos.z = 0f;
-				if (this.thanksPos.y < 4f)
+				this.listPos.y = this.oldTextPos - (this.oldMousey - this.mousePositionZ.y);
+				this.listPos.z = 0f;
+				if (this.listPos.y < 4f)
 				{
-					this.thanksPos.y = 4f;
+					this.listPos.y = 4f;
 				}
-				// The upper bound is applied last, so it wins when totalWidth is under 9. For
-				// example, totalWidth 12 allows y from 4 to 7.
-				if (this.thanksPos.y > this.totalWidth - 5f)
+				// The upper bound is applied last, so it wins when totalHeight is under 9. For
+				// example, totalHeight 12 allows y from 4 to 7.
+				if (this.listPos.y > this.totalHeight - 5f)
 				{
-					this.thanksPos.y = this.totalWidth - 5f;
+					this.listPos.y = this.totalHeight - 5f;
 				}
-				this.emptyObj.transform.position = this.thanksPos;
+				this.emptyObj.transform.position = this.listPos;
 			}
 			if (Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
