@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 
@@ -10,8 +9,6 @@ public class CreditsScript : MonoBehaviour {
 	public BoxCollider2D backCollider;
 	
 	public TypogenicText backText;
-	
-	static Dictionary<string, int> dm = null;
 	
 	void Start()
 	{

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 
@@ -22,8 +21,6 @@ public class ExtrasScript : MonoBehaviour {
 	public TypogenicText thnxText;
 	
 	public AudioClip ufo;
-	
-	static Dictionary<string, int> dn = null;
 	
 	void Start()
 	{

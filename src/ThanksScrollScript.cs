@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using System.Collections.Generic;
 
 public class ThanksScrollScript : MonoBehaviour {
 
@@ -28,7 +27,6 @@ public class ThanksScrollScript : MonoBehaviour {
 	private float letterPause = 0.1f;	
 		
 	private string thanksTextList = "Ada Lindqvist\nBora Venn\nCemre Holt\nDeniz Venn\nEmre Venn\nFeride Marsh Venn\nGizem Orla\nHale Trent\nIpek Dorne\nJale Brook\nKiraz Fenn\nLale Fenn\nMelis Crane\nNur Ashby\nEmre Pell\nOya Quill Ridge\nPelin Stroud\nRana Stroud\nSila Wren";
-	private static Dictionary<string, int> dx;
 
 	private void Start () {
 		if (Application.platform == RuntimePlatform.Android)
@@ -144,8 +142,6 @@ public class ThanksScrollScript : MonoBehaviour {
 	IEnumerator TypeText() {
 		
 		Vector3 pos = new Vector3(0f,0f,0f);
-		
-		int lenghtz = thanksTextList.Length;
 		
 		foreach (char letter in thanksTextList.ToCharArray())
 		{
