@@ -32,7 +32,7 @@ public class HelpScript : MonoBehaviour {
 	/// Help page index from 0 (lives) to 4 (bomb); Next moves it up by one and Prev moves it down,
 	/// and both stop at the ends.
 	/// </summary>
-	private int tutCount = 0;
+	private int helpPage = 0;
 
 	// Use this for initialization
 	void Start () 
@@ -88,13 +88,13 @@ public class HelpScript : MonoBehaviour {
 
 			if (hit.collider == nextCollider)
 			{
-				switch(tutCount)
+				switch(helpPage)
 				{
 				case 0:
 
 					mShield.renderer.enabled = true;
 					mText.Text = helpShield2;
-					tutCount = 1;
+					helpPage = 1;
 					prevText.renderer.enabled = true;
 					audio.PlayOneShot(ufo);
 					break;
@@ -103,7 +103,7 @@ public class HelpScript : MonoBehaviour {
 					mUfo.renderer.enabled = true;
 					SetParticlesEnabled(mUfo,true);
 					mText.Text = helpUFO;
-					tutCount = 2;
+					helpPage = 2;
 					audio.PlayOneShot(ufo);
 					break;
 				case 2:
@@ -111,14 +111,14 @@ public class HelpScript : MonoBehaviour {
 					SetParticlesEnabled(mUfo,false);
 					mCactus.renderer.enabled = true;
 					mText.Text = helpCactus;
-					tutCount = 3;
+					helpPage = 3;
 					audio.PlayOneShot(ufo);
 					break;
 				case 3:
 					mCactus.renderer.enabled = false;
 					mBomb.renderer.enabled = true;
 					mText.Text = helpBomb;
-					tutCount = 4;
+					helpPage = 4;
 					// Page 4 is the last one, so the Next button is hidden; pressing back to page
 					// 3 shows it again.
 					nextObj.renderer.enabled = false;
@@ -134,13 +134,13 @@ public class HelpScript : MonoBehaviour {
 
 			if (hit.collider == prevCollider)
 			{
-				switch(tutCount)
+				switch(helpPage)
 				{
 				case 4:
 					mBomb.renderer.enabled = false;
 					mCactus.renderer.enabled = true;
 					mText.Text = helpCactus;
-					tutCount = 3;
+					helpPage = 3;
 					nextObj.renderer.enabled = true;
 					audio.PlayOneShot(ufo);
 					break;
@@ -149,7 +149,7 @@ public class HelpScript : MonoBehaviour {
 					mUfo.renderer.enabled = true;
 					SetParticlesEnabled(mUfo,true);
 					mText.Text = helpUFO;
-					tutCount = 2;
+					helpPage = 2;
 					audio.PlayOneShot(ufo);
 					break;
 				case 2:
@@ -157,7 +157,7 @@ public class HelpScript : MonoBehaviour {
 					SetParticlesEnabled(mUfo,false);
 					mShield.renderer.enabled = true;
 					mText.Text = helpShield2;
-					tutCount = 1;
+					helpPage = 1;
 					audio.PlayOneShot(ufo);
 					break;
 				case 1:
@@ -165,7 +165,7 @@ public class HelpScript : MonoBehaviour {
 					// the Prev button change.
 					mShield.renderer.enabled = true;
 					mText.Text = helpShield;
-					tutCount = 0;
+					helpPage = 0;
 					prevText.renderer.enabled = false;
 					audio.PlayOneShot(ufo);
 					break;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 /// <summary>
 /// Runs the tutorial as a chain of coroutines. Each step starts the next: TypeText, then TypeText2,
-/// then TypeText3. A click on the red craft starts TypeText4, which then starts TypeText5.
+/// then BlinkRedCraft. A click on the red craft starts TypeText4, which then starts BlinkBlueCraft.
 /// </summary>
 public class TutorialScript : MonoBehaviour
 {
@@ -202,7 +202,7 @@ public class TutorialScript : MonoBehaviour
 	IEnumerator TypeText ()
 	{
 		int i = 0;
-		int lenghtz = fullText.Length;
+		int length = fullText.Length;
 		foreach(char letter in fullText.ToCharArray())
 		{
 			tutorialText.Text += letter;
@@ -221,7 +221,7 @@ public class TutorialScript : MonoBehaviour
 			}
 			
 			// Last letter: the loop ends after this pass, so no break is needed.
-			if( i == lenghtz) 
+			if( i == length) 
 			{
 				yield return new WaitForSeconds(2f);
 				textWrited = true;
@@ -240,7 +240,7 @@ public class TutorialScript : MonoBehaviour
 		fullText = "PLEASE PUT YOUR FIRST \nFINGER TO UFO. ";
 		phase = 2;
 		int i = 0;
-		int lenghtz = fullText.Length;
+		int length = fullText.Length;
 		foreach(char letter in fullText.ToCharArray())
 		{
 			tutorialText.Text += letter;
@@ -254,17 +254,17 @@ public class TutorialScript : MonoBehaviour
 				crazyr.renderer.enabled = true;
 				crazyrCollider.enabled = true;
 				yield return new WaitForSeconds(0.5f);
-				StartCoroutine(TypeText3());
+				StartCoroutine(BlinkRedCraft());
 				break;
 			}
-			if( i == lenghtz) 
+			if( i == length) 
 			{
 				yield return new WaitForSeconds(2f);
 				textWrited = true;
 				crazyr.renderer.enabled = true;
 				crazyrCollider.enabled = true;
 				yield return new WaitForSeconds(0.5f);
-				StartCoroutine(TypeText3());
+				StartCoroutine(BlinkRedCraft());
 			}
 			
 			yield return 0;
@@ -276,7 +276,7 @@ public class TutorialScript : MonoBehaviour
 	/// Blinks the red craft off, on, off, on in 0.5 s steps and leaves it clickable. A skip clears
 	/// the text and shows the craft at once.
 	/// </summary>
-	IEnumerator TypeText3 ()
+	IEnumerator BlinkRedCraft ()
 	{
 		phase = 3;
 		int i = 0;
@@ -319,7 +319,7 @@ public class TutorialScript : MonoBehaviour
 		tutorialText.Text = string.Empty;
 		phase = 4;
 		int i = 0;
-		int lenghtz = fullText.Length;
+		int length = fullText.Length;
 		
 		foreach(char letter in fullText.ToCharArray())
 		{
@@ -341,10 +341,10 @@ public class TutorialScript : MonoBehaviour
 				crazybCollider.enabled = true;
 				yield return new WaitForSeconds(0.5f);
 				if (cancelCoroutine) { cancelCoroutine = false; break; }
-				StartCoroutine(TypeText5());
+				StartCoroutine(BlinkBlueCraft());
 				break;
 			}
-			if( i == lenghtz) 
+			if( i == length) 
 			{
 				skip = false;
 				yield return new WaitForSeconds(2f);
@@ -353,7 +353,7 @@ public class TutorialScript : MonoBehaviour
 				crazybCollider.enabled = true;
 				yield return new WaitForSeconds(0.5f);
 				if (cancelCoroutine) { cancelCoroutine = false; break; }
-				StartCoroutine(TypeText5());
+				StartCoroutine(BlinkBlueCraft());
 			}
 			yield return 0;
 			yield return new WaitForSeconds(letterPause);
@@ -361,9 +361,9 @@ public class TutorialScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The same blink as TypeText3, for the blue craft.
+	/// The same blink as BlinkRedCraft, for the blue craft.
 	/// </summary>
-	IEnumerator TypeText5 ()
+	IEnumerator BlinkBlueCraft ()
 	{
 		phase = 5;
 		int i = 0;
